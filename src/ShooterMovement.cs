@@ -35,7 +35,7 @@ public class ShooterMovement : MonoBehaviour
 				if (touch.phase == TouchPhase.Began)
 				{
 				
-				BeganValue = touch.position.y;
+				BeganValue = MovedValue = touch.position.y;
 				
 			}
 							

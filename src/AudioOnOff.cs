@@ -20,16 +20,18 @@ public class AudioOnOff : MonoBehaviour
 		BackMusic= GameObject.FindGameObjectWithTag("Respawn").GetComponent<AudioSource>();
 		State = PlayerPrefs.GetInt ("Audio");
 
-		// Shows the Off sprite while muted; any stored value other than 0 or 1 leaves the sprite
-		// unchanged.
+		// Mutes the music and shows the Off sprite while muted; any stored value other than 0 or 1
+		// leaves both unchanged.
 		if (State == 1) {
 
+			BackMusic.volume = 0;
 			gameObject.GetComponent<Image> ().sprite = Off;
 		
 		}
 
 		else if (State == 0) {
 
+			BackMusic.volume = 1;
 			gameObject.GetComponent<Image> ().sprite = On;
 		
 		}

@@ -4,6 +4,9 @@ using UnityEngine.Advertisements;
 public class End : MonoBehaviour
 {
 
+	// The game id that the ad service gives this project, set in the inspector.
+	public string GameId;
+
 
 	// Use this for initialization
 	void Start ()
@@ -13,7 +16,7 @@ public class End : MonoBehaviour
 		if (!Advertisement.isInitialized)
 		{
 
-			Advertisement.Initialize("video");
+			Advertisement.Initialize(GameId);
 
 		}
 	

@@ -177,7 +177,7 @@ namespace UnityEngine
 		public Vector3 velocity;
 
 		/// <summary>Unity's default force mode: the force acts for one fixed step of 0.02 s on a mass of 1.</summary>
-		public void AddForce(Vector3 force) => velocity += force * 0.02f;
+		public void AddForce(Vector3 force) => velocity += force * Time.fixedDeltaTime;
 	}
 
 	public class Collision
@@ -248,7 +248,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float deltaTime;
+		public static float deltaTime, fixedDeltaTime = 0.02f;
 	}
 
 	public static class Debug

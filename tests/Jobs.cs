@@ -73,7 +73,7 @@ public class Jobs
 		Assert.Null(GameObject.FindWithTag("RedBall"));
 		Assert.False(Find<Text>("TouchToStartText").enabled);
 		Run(0.4f);
-		// 10000 x the frame's 0.02 s, over the force's step of 0.02 s, along the cannon's down: +x.
+		// 10000 x the fixed step's 0.02 s, over the force's step of 0.02 s, along the cannon's down: +x.
 		var velocity = GameObject.FindWithTag("RedBall").GetComponent<Rigidbody>().velocity;
 		Assert.Equal(4, velocity.x, 3);
 		Assert.Equal(0, velocity.y, 3);

@@ -59,7 +59,7 @@ public class LevelComplete : MonoBehaviour
 
 					}
 			
-				GameObject CompleteLevel = Instantiate(LevelsComplete) as GameObject;
+				GameObject CompleteLevel = Instantiate(LevelsComplete);
 				CompleteLevel.transform.SetParent (Cvas.transform);
 				// Centres the completion panel on the canvas.
 				CompleteLevel.transform.position = Cvas.transform.position;

@@ -59,7 +59,7 @@ public class ShootingTheBall : MonoBehaviour
                         i = 0;
 
                         // Fires along local down, scaled by accumulated power.
-                        Rigidbody ShootBall = Instantiate(Ball, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation) as Rigidbody;
+                        Rigidbody ShootBall = Instantiate(Ball, transform.position, transform.rotation);
 
                         ShootBall.AddForce(-gameObject.transform.up * Power);
 

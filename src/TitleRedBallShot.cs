@@ -30,7 +30,7 @@ public class TitleRedBallShot : MonoBehaviour {
 	{
 		yield return new WaitForSeconds (8.0f);
 		Rigidbody rocketClone;
-		rocketClone = Instantiate(RedBall, transform.position, transform.rotation) as Rigidbody;
+		rocketClone = Instantiate(RedBall, transform.position, transform.rotation);
 		rocketClone.AddForce (-gameObject.transform.up * 10000 * Time.fixedDeltaTime);
 		TouchToStarts.enabled = true;
 	}

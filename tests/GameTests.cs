@@ -5,14 +5,14 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// A test for each job of ../shared/JOBS.md, then the rules they rest on, played through the example's
+// A test for each thing the game does, then the rules it rests on, played through the example's
 // scenes on the stand-in's frames of 0.02 s.
-public class Jobs
+public class GameTests
 {
 	const float Step = 0.02f;
 	readonly StringWriter output = new();
 
-	public Jobs()
+	public GameTests()
 	{
 		Host.Reset();
 		Scenes.Register();
